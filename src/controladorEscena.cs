@@ -39,6 +39,7 @@ public class controladorEscena : MonoBehaviour
     public GameObject SumaGO;
     public Text SumaText,SumaTotal; 
     public int Total;
+    public string UrlRanking = "http://dreamlo.com/lb/YOUR_DREAMLO_PRIVATE_KEY/add/";   //DIRECCION DONDE SE ENVIAN LOS PUNTOS
     private int extra;                    
     public string[] Extras;         //EXTRAS DE MONEDAS POR CADA CIUDAD DISTINTOS VALORES
     public GameObject VelozMax;     //OBJETO MUESTRA EN TOP
@@ -430,7 +431,7 @@ public class controladorEscena : MonoBehaviour
 
         // The name goes into the URL path as it is, so characters like "/" or spaces change the
         // request. The request is only started and its result is never read.
-        WWW Wtop10 = new WWW("http://dreamlo.com/lb/YOUR_DREAMLO_PRIVATE_KEY/add/" + Manager.NonUsu + "/" + Total);
+        WWW Wtop10 = new WWW(UrlRanking + Manager.NonUsu + "/" + Total);
 
 
         // The run total is added to the running Puntos and saved, whether or not it made the top
