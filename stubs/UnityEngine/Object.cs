@@ -130,6 +130,11 @@ namespace UnityEngine
             return componentes.OfType<T>().FirstOrDefault();
         }
 
+        public T[] GetComponents<T>() where T : class
+        {
+            return componentes.OfType<T>().ToArray();
+        }
+
         public T GetComponentInChildren<T>() where T : class
         {
             return Todos().Select(o => o.GetComponent<T>()).FirstOrDefault(k => k != null);
@@ -211,6 +216,11 @@ namespace UnityEngine
             parent = p;
             p?.hijos.Add(this);
             position = mundo;
+        }
+
+        public bool IsChildOf(Transform p)
+        {
+            return this == p || parent != null && parent.IsChildOf(p);
         }
 
         public void Translate(Vector3 translation) { position += translation; }
