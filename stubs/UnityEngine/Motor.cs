@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop: scene loading, Awake and Start, the frame order
-// (FixedUpdate, physics, Update, coroutines, late destroys, a pending scene load) and box-overlap
-// physics. Not part of Unity's API; the player drives it.
+// (FixedUpdate, physics, Update, coroutines one step a frame, late destroys, a pending scene load)
+// and box-overlap physics. Not part of Unity's API; the player drives it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -66,7 +66,7 @@ namespace UnityEngine
             foreach (MonoBehaviour s in Activos().Where(s => s.iniciado)) { Llamar(s, "Update"); }
             foreach (var c in corrutinas.ToList())
             {
-                if (c.Item1.destruido || c.Item2.Current is WWW w && !w.isDone) { continue; }
+                if (c.Item1.destruido) { continue; }
                 bool sigue = false;
                 try { sigue = c.Item2.MoveNext(); }
                 catch (Exception e) { Console.Error.WriteLine(e); }

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.IO;
 using System.Net.Http;
 using System.Text.Json;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
@@ -85,16 +84,18 @@ namespace UnityEngine
         public static void Quit() { cerrado = true; }
     }
 
-    // A real HTTP GET, started at once; a coroutine that yields it waits until it ends.
+    // A real HTTP GET. Frames here don't run in real time, so the download ends before the
+    // constructor returns; a failed one leaves text empty.
     public class WWW
     {
-        static readonly HttpClient cliente = new HttpClient();
-        readonly Task<string> descarga;
+        static readonly HttpClient cliente = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
-        public WWW(string url) { descarga = cliente.GetStringAsync(url); }
+        public WWW(string url)
+        {
+            try { text = cliente.GetStringAsync(url).GetAwaiter().GetResult(); }
+            catch (Exception) { text = ""; }
+        }
 
-        public bool isDone { get { return descarga.IsCompleted; } }
-
-        public string text { get { return descarga.IsCompletedSuccessfully ? descarga.Result : ""; } }
+        public string text { get; }
     }
 }
