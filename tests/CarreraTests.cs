@@ -69,7 +69,7 @@ public class CarreraTests : Partida
     {
         controladorEscena nivel = Correr();
         Responder(true);
-        Assert.Equal((15, 1), (nivel.puntos, nivel.respondi));
+        Assert.Equal((15, 1, true), (nivel.puntos, nivel.respondi, Buscar<moverAuto>().mover));
         Assert.Equal(5.3f, Buscar<moverAuto>().velocidad, 3);
         Assert.Contains("MostrarSuma: + 15", Pantalla());
         Assert.Equal("", Buscar<creadorPreguntas>().PreguntaT.text);
