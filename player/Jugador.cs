@@ -78,7 +78,7 @@ public static class Jugador
     // A button or field: the public method of that name on the first active script that has one.
     static void Click(string[] c, TextWriter salida)
     {
-        foreach (GameObject o in Motor.objetos.Where(o => o != null && o.activeInHierarchy).ToList())
+        foreach (GameObject o in Motor.objetos.Where(o => o.activeInHierarchy).ToList())
         {
             foreach (MonoBehaviour s in o.GetComponents<MonoBehaviour>())
             {
@@ -96,8 +96,8 @@ public static class Jugador
     // The screen: texts, what stands on the canvas and, in a run, the car and what lies ahead.
     static void Mostrar(TextWriter salida)
     {
-        GameObject canvas = Motor.objetos.FirstOrDefault(o => o != null && o.name == "Canvas");
-        foreach (GameObject o in Motor.objetos.Where(o => o != null && o.activeInHierarchy))
+        GameObject canvas = Motor.objetos.FirstOrDefault(o => o.name == "Canvas");
+        foreach (GameObject o in Motor.objetos.Where(o => o.activeInHierarchy))
         {
             Text t = o.GetComponent<Text>();
             if (t != null)
@@ -113,7 +113,7 @@ public static class Jugador
         if (auto == null || auto.auto == null) { return; }
         Vector3 a = auto.auto.transform.position;
         salida.WriteLine(FormattableString.Invariant($"auto {a.x:F2} {a.z:F2}"));
-        foreach (GameObject o in Motor.objetos.Where(o => o != null && o != auto.auto && o.activeInHierarchy && o.GetComponent<Collider>() != null)
+        foreach (GameObject o in Motor.objetos.Where(o => o != auto.auto && o.activeInHierarchy && o.GetComponent<Collider>() != null)
             .Where(o => o.transform.position.z >= a.z - 1 && o.transform.position.z <= a.z + 30).OrderBy(o => o.transform.position.z))
         {
             Vector3 p = o.transform.position;

@@ -66,7 +66,6 @@ namespace UnityEngine
             foreach (MonoBehaviour s in Activos().Where(s => s.iniciado)) { Llamar(s, "Update"); }
             foreach (var c in corrutinas.ToList())
             {
-                if (c.Item1.destruido) { continue; }
                 bool sigue = false;
                 try { sigue = c.Item2.MoveNext(); }
                 catch (Exception e) { Console.Error.WriteLine(e); }
@@ -124,20 +123,20 @@ namespace UnityEngine
         static void Llamar(MonoBehaviour s, string metodo, params object[] args)
         {
             MethodInfo m = Metodo(s.GetType(), metodo);
-            if (m is null || s.destruido) { return; }
+            if (m is null) { return; }
             try { m.Invoke(s, args); }
             catch (TargetInvocationException e) { Console.Error.WriteLine(e.InnerException); }
         }
 
         static List<MonoBehaviour> Activos()
         {
-            return objetos.Where(o => !o.destruido && o.activeInHierarchy)
+            return objetos.Where(o => o.activeInHierarchy)
                 .SelectMany(o => o.componentes.OfType<MonoBehaviour>()).Where(s => s.enabled).ToList();
         }
 
         static void Fisica()
         {
-            List<Collider> cs = objetos.Where(o => !o.destruido && o.activeInHierarchy)
+            List<Collider> cs = objetos.Where(o => o.activeInHierarchy)
                 .SelectMany(o => o.componentes.OfType<Collider>()).Where(c => c.enabled).ToList();
             var ahora = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < cs.Count; i++)

@@ -149,7 +149,7 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            return Motor.objetos.FirstOrDefault(o => !o.destruido && o.tag == tag && o.activeInHierarchy);
+            return Motor.objetos.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
         }
 
         // This object and all below it, depth first.
