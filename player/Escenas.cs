@@ -71,7 +71,7 @@ public static class Escenas
     }
 
     // Prefab lanes: -1, 0 or 1, by number.
-    static float Carril(int n) { return n % 3 == 0 ? -1 : n % 3 - 1; }
+    static float Carril(int n) { return n % 3 - 1; }
 
     public static void RegistrarPrefabs()
     {
