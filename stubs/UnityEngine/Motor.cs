@@ -53,17 +53,17 @@ namespace UnityEngine
         public static void Cuadro()
         {
             Despertar(objetos.ToList());
-            foreach (MonoBehaviour s in Activos().Where(s => !s.iniciado))
+            foreach (MonoBehaviour s in Activos<MonoBehaviour>().Where(s => !s.iniciado))
             {
                 s.iniciado = true;
                 Llamar(s, "Start");
             }
             if (Time.timeScale > 0)
             {
-                foreach (MonoBehaviour s in Activos()) { Llamar(s, "FixedUpdate"); }
+                foreach (MonoBehaviour s in Activos<MonoBehaviour>()) { Llamar(s, "FixedUpdate"); }
                 Fisica();
             }
-            foreach (MonoBehaviour s in Activos().Where(s => s.iniciado)) { Llamar(s, "Update"); }
+            foreach (MonoBehaviour s in Activos<MonoBehaviour>().Where(s => s.iniciado)) { Llamar(s, "Update"); }
             foreach (var c in corrutinas.ToList())
             {
                 bool sigue = false;
@@ -128,16 +128,16 @@ namespace UnityEngine
             catch (TargetInvocationException e) { Console.Error.WriteLine(e.InnerException); }
         }
 
-        static List<MonoBehaviour> Activos()
+        // The enabled components of type T on active objects, in creation order.
+        static List<T> Activos<T>() where T : Behaviour
         {
             return objetos.Where(o => o.activeInHierarchy)
-                .SelectMany(o => o.componentes.OfType<MonoBehaviour>()).Where(s => s.enabled).ToList();
+                .SelectMany(o => o.componentes.OfType<T>()).Where(b => b.enabled).ToList();
         }
 
         static void Fisica()
         {
-            List<Collider> cs = objetos.Where(o => o.activeInHierarchy)
-                .SelectMany(o => o.componentes.OfType<Collider>()).Where(c => c.enabled).ToList();
+            List<Collider> cs = Activos<Collider>();
             var ahora = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < cs.Count; i++)
             {
