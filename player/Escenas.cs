@@ -243,9 +243,7 @@ public static class Escenas
         c.auSelec = c.auExplo = c.auMoneda = new AudioClip();
         c.fuego = Nuevo("fuego", null, false);
 
-        // Placed so that the first road pieces meet.
         GameObject creador = Etiquetado("creador", "creador");
-        creador.transform.position = V(0, 0, -2.5f);
         creador.AddComponent<creadorRutas>().rutas = new GameObject[12];
         creadorPreguntas p = creador.AddComponent<creadorPreguntas>();
         p.Preguntas = new string[60];

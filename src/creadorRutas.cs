@@ -22,12 +22,11 @@ public class creadorRutas : MonoBehaviour
         for (int i = 0; i < rutas.Length; i++)				//CREAR LA RUTA SEGUN TAMANO
         {
             // Nruta starts at 0 and matches i, so this fills every slot in order. The transform
-            // moves after each spawn, so piece k lands at z = 2.5 × (k - 1), and pieces 0 and 1
-            // both sit at the starting position.
+            // moves after each spawn, so piece k lands at z = 2.5 × k.
             rutas[Nruta] = (GameObject)Instantiate(Resources.Load("Ruta"), transform.position + new Vector3(0, 0.5f, 0), transform.rotation);
             rutas[Nruta].name = "Ruta" + Nruta;
 
-            Npos = new Vector3(0, 0, (Nruta * 2.5f));       //POSICION
+            Npos = new Vector3(0, 0, ((Nruta + 1) * 2.5f));       //POSICION
             transform.position = Npos;                      //CAMBIO POSICION
             Nruta++;
             Canrutas++;
@@ -69,7 +68,7 @@ public class creadorRutas : MonoBehaviour
         rutas[Nruta] = (GameObject)Instantiate(Resources.Load("Ruta"), transform.position + new Vector3(0, 0.5f, 0), transform.rotation);
         rutas[Nruta].name = "Ruta" + Canrutas;
 
-        Npos = new Vector3(0, 0,(Canrutas* 2.5f));
+        Npos = new Vector3(0, 0,((Canrutas + 1)* 2.5f));
         transform.position = Npos;
         Canrutas++;
         Nruta++;
