@@ -35,7 +35,7 @@ public class arma : MonoBehaviour {
 		}
 	}
 	public void disparo () {
-		if (listo) {
+		if (listo && balasCant > 0) {
 			Instantiate (balaGo, cañon.position, cañon.rotation);
 			balasCant--;
 			listo = false;
