@@ -31,6 +31,11 @@ public class lederboard : MonoBehaviour
         // dreamlo/leaderboard/entry layout.
         WWW www = new WWW(Url + LlavePublica + "/json/");
         yield return www;
+        // Si la descarga fallo no hay ranking que mostrar
+        if (www.error != null)
+        {
+            yield break;
+        }
         // Usando JsonMapper.ToObject descargar y tomar toda la información 
         JsonData Datos = JsonMapper.ToObject(www.text);
         // Contar cuantos jugadores hay en el ranking

@@ -93,9 +93,12 @@ namespace UnityEngine
         public WWW(string url)
         {
             try { text = cliente.GetStringAsync(url).GetAwaiter().GetResult(); }
-            catch (Exception) { text = ""; }
+            catch (Exception e) { text = ""; error = e.Message; }
         }
 
         public string text { get; }
+
+        // Null when the request worked.
+        public string error { get; }
     }
 }
