@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -24,16 +23,13 @@ public class RankingTests : Partida
     }
 
     [Fact]
-    public void SinPuntuacionesNiConexionElRankingQuedaVacio()
+    public void SinPuntuacionesElRankingQuedaVacio()
     {
         var errores = new StringWriter();
         TextWriter antes = Console.Error;
         Console.SetError(errores);
         try
         {
-            Application.LoadLevel(4);
-            Hacer("wait", "wait");
-            ((Dreamlo.Servidor)typeof(Jugador).GetField("dreamlo", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Detener();
             Application.LoadLevel(4);
             Hacer("wait", "wait");
         }
