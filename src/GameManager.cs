@@ -67,21 +67,21 @@ public class GameManager : MonoBehaviour {
 		string fN = string.Empty;
 		string fNC = string.Empty;
 		bool V10 = false;
-		for (int i3 = 0; i3 < top10.Length; i3++) {
+		for (int i = 0; i < top10.Length; i++) {
 			if (V10==false) {
-				if (puntos > top10[i3]) {
-					k=top10[i3];
-					top10[i3]=puntos;
-					fN=N10[i3];
-					N10[i3]=NonUsu; 
+				if (puntos > top10[i]) {
+					k=top10[i];
+					top10[i]=puntos;
+					fN=N10[i];
+					N10[i]=NonUsu; 
 					V10=true;
 				}
 			} else {
-				m=top10[i3];
-				top10[i3]=k;
+				m=top10[i];
+				top10[i]=k;
 				k=m;
-				fNC=N10[i3];
-				N10[i3]=fN;
+				fNC=N10[i];
+				N10[i]=fN;
 				fN=fNC;
 			}
 		}
