@@ -840,7 +840,7 @@ public class creadorPreguntas : MonoBehaviour
     private void CrearX2()		//CREACION DE LA POTION X2, SE CREA ESTAS SIMPLEMENTE POR RAMDOM , SUS RESPECTIVOS TIEMPOS DE CREACIN Y DESTRUCCION ESTN EN FUNCION SUPERIOR POCION X2, PERDER X2, TIEMPO X2
     {
         
-        x2Go = (GameObject)Instantiate(Resources.Load("x2"), transform.position + new Vector3(0, 0, 0), transform.rotation);
+        x2Go = (GameObject)Instantiate(Resources.Load("x2"), transform.position, transform.rotation);
         
     }
     ////////////////////////

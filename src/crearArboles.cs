@@ -117,7 +117,7 @@ public class crearArboles : MonoBehaviour
                 Arboles[Narbol] = Instantiate(arbolesPref[arbolTipo], transform.position + posArbol, transform.rotation) as GameObject;
                 Narbol++;
             }
-        }return;
+        }
     }
 
     /// <summary>
