@@ -8,7 +8,7 @@ public class TriggerPreguntador : MonoBehaviour {
 	private creadorPreguntas crea;
 	private moverAuto autoScript;
 	private GameManager manager;
-	private int d;
+	private int dificultad;
 	private int PuntosASumar;
 	// Use this for initialization
 	void Awake () {
@@ -17,7 +17,7 @@ public class TriggerPreguntador : MonoBehaviour {
 		autoScript = GameObject.FindGameObjectWithTag ("AutoScript").GetComponent<moverAuto> ();
 		manager = GameObject.FindGameObjectWithTag ("Manager").GetComponent<GameManager> ();
 		// Read once here, so later changes to DificultadJuego do not affect this gate.
-		d = manager.DificultadJuego;
+		dificultad = manager.DificultadJuego;
 	}
 	void OnTriggerEnter (Collider col) {
 		if (col.gameObject.tag == "Player") {
@@ -36,8 +36,8 @@ public class TriggerPreguntador : MonoBehaviour {
 				crea.Dificultad ();
 			} 
 			nivel.respondi++;
-			// A d outside 0 to 2 leaves PuntosASumar at 0, so the gate awards nothing.
-			switch (d) {
+			// A dificultad outside 0 to 2 leaves PuntosASumar at 0, so the gate awards nothing.
+			switch (dificultad) {
 			case 0:
 				if (manager.VM) {
 					PuntosASumar=40;
