@@ -697,7 +697,7 @@ public class creadorPreguntas : MonoBehaviour
 
         tiempox2 -= Time.deltaTime; 		//TIEMPO QUE DEMORA EN APARECER LA PODION 
         // Once the timer passes zero the power-up stays available until Qpongo places it. puseX2
-        // is never cleared in this class, so only one power-up per run comes from here.
+        // is cleared only when the car picks the power-up up (x2), so a missed one is the last.
         if (tiempox2 < 0 && puseX2 == false)
         {
             disponiblex2 = true;
